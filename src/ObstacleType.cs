@@ -1,0 +1,7 @@
+public enum ObstacleType
+{
+    WALL,
+    METAMORPHER,
+    INVERTER,
+    WALL_LIGHT_SPEED
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TapController : MonoBehaviour
+{
+    public enum TapDirection
+    {
+        LEFT,
+        RIGHT
+    }
+}

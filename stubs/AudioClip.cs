@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.AudioClip of the Unity engine, which can't run here: a named clip of a
+// length, with no samples.
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public float length { get; private set; }
+
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        {
+            return new AudioClip { name = name, length = (float)lengthSamples / frequency };
+        }
+    }
+}

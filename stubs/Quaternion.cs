@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.Quaternion of the Unity engine, which can't run here; nothing here
+// turns, so it is only carried along.
+namespace UnityEngine
+{
+    public struct Quaternion
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public static Quaternion identity => new Quaternion { w = 1f };
+    }
+}
