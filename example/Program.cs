@@ -18,7 +18,7 @@ public static class Program
             }
             catch (Exception exception)
             {
-                Console.WriteLine("error: " + exception);
+                Console.WriteLine("error: " + exception.Message);
             }
         }
     }

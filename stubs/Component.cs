@@ -15,8 +15,6 @@ namespace UnityEngine
             set { owner.name = value; }
         }
 
-        public string tag => owner.tag;
-
         public T GetComponent<T>()
         {
             return owner.GetComponent<T>();

@@ -22,11 +22,6 @@ namespace UnityEngine
             return button == 0 && mouseHeld && !mouseWasHeld;
         }
 
-        public static bool GetMouseButton(int button)
-        {
-            return button == 0 && mouseHeld;
-        }
-
         public static bool GetMouseButtonUp(int button)
         {
             return button == 0 && !mouseHeld && mouseWasHeld;

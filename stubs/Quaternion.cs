@@ -4,11 +4,6 @@ namespace UnityEngine
 {
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
-
-        public static Quaternion identity => new Quaternion { w = 1f };
+        public static Quaternion identity => new Quaternion();
     }
 }

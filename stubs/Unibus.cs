@@ -9,7 +9,7 @@ namespace UnibusEvent
     {
         static readonly Dictionary<(string, Type), List<Delegate>> handlers = new Dictionary<(string, Type), List<Delegate>>();
 
-        public static void Subscribe<T>(string tag, Action<T> handler)
+        internal static void Subscribe<T>(string tag, Action<T> handler)
         {
             if (!handlers.TryGetValue((tag, typeof(T)), out List<Delegate> bound))
             {
@@ -19,7 +19,7 @@ namespace UnibusEvent
             bound.Add(handler);
         }
 
-        public static void Unsubscribe<T>(string tag, Action<T> handler)
+        internal static void Unsubscribe<T>(string tag, Action<T> handler)
         {
             if (handlers.TryGetValue((tag, typeof(T)), out List<Delegate> bound))
             {
