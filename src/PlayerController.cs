@@ -138,10 +138,13 @@ public class PlayerController : MonoBehaviour
         });
 
         List<ShapeDefinition> restShapes = new List<ShapeDefinition>(this.playerPrefabs);
-        // With only one unlocked shape the rest list is empty and the random pick below throws.
-        restShapes.RemoveAt(currentShapeIndex);
+        // With only one unlocked shape, that shape is made again.
+        if (restShapes.Count > 1)
+        {
+            restShapes.RemoveAt(currentShapeIndex);
+        }
 
-        // Get random shape, but different from the current one
+        // Get random shape, but different from the current one where another is unlocked
         ShapeDefinition nextShapeDefinition = restShapes[UnityEngine.Random.Range(0, restShapes.Count)];
 
         // Instantiate next shape
@@ -177,13 +180,6 @@ public class PlayerController : MonoBehaviour
             // Events
             Unibus.DispatchTag(PlayerController.Identifier + Event.FAIL);
             this.playerFailEvent.Raise();
-
-            Timer timer = gameObject.AddComponent<Timer>();
-            timer.Init(() =>
-            {
-                Unibus.DispatchTag(PlayerController.Identifier + Event.FAIL);
-            }, 0.5f);
-                                
         }
     }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Events;
 
 /// <summary>
-/// Payload of END_ULTIMATE; IsNatural is true only when the timer ran out.
+/// Payload of END_ULTIMATE; IsNatural is true when the timer ran out or the rock broke a wall.
 /// </summary>
 public class ShapeEndUltimateEvent
 {

@@ -36,6 +36,14 @@ public class ShapeCubeController : ShapeController
 
     protected override void EndUltimate(bool naturally = false)
     {
+        // A broken wall shifts back after its animation; a fail or a metamorph shifts back at once,
+        // keeping the fail pose.
+        if (this.isRock && !naturally)
+        {
+            bool failed = this.currentAnimator.GetBool("fail");
+            this.ShapeShiftToOriginal();
+            this.currentAnimator.SetBool("fail", failed);
+        }
         this.isRock = false;
 
         base.EndUltimate(naturally);
@@ -75,7 +83,7 @@ public class ShapeCubeController : ShapeController
 
                 wallController.Fall();
 
-                this.EndUltimate();
+                this.EndUltimate(true);
 
                 Timer timer = gameObject.AddComponent<Timer>();
                 timer.Init(this.ShapeShiftToOriginal, 0.4f);

@@ -8,13 +8,13 @@ public class ShopShapePickerController : MonoBehaviour
 
     void Awake()
     {
-        // Children are gathered in Awake so OnEnable can wire them up.
+        // Children are gathered in Awake so Start can wire them up.
         shapesToPick = GetComponentsInChildren<ShopShapeToPickController>();
         shopVisualPicker = GetComponentInChildren<ShopVisualPickerController>();
         shopSkinPickersController = GetComponentInChildren<ShopSkinPickersController>();
     }
 
-    void OnEnable()
+    void Start()
     {
         for (int i = 0; i < shapesToPick.Length; i++)
         {

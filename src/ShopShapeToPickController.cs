@@ -23,7 +23,8 @@ public class ShopShapeToPickController : MonoBehaviour
     {
         if (pickOnEnable)
         {
-            // Picks after 0.1 seconds, so listeners added in other OnEnable calls are in place.
+            // Picks after 0.1 seconds, so the listeners that the shape picker adds in its Start are
+            // in place.
             Timer timer = gameObject.AddComponent<Timer>();
             timer.Init(Pick, .1f);
         }

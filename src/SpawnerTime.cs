@@ -41,6 +41,10 @@ public class SpawnerTime : Spawner
 
     protected override void OnResume()
     {
-        InstantiateAfterDuration();
+        // A chain still waiting on its timer goes on by itself; only an ended one starts again.
+        if (GetComponent<Timer>() == null)
+        {
+            InstantiateAfterDuration();
+        }
     }
 }

@@ -98,8 +98,8 @@ public class UIUltimateBarController : MonoBehaviour
     
     void Empty(bool endUltimate)
     {
-        // A new drain stops the previous one without running its Reset.
-        if (barState == BarState.EMPTYING && currentScaleByLerp != null)
+        // A new drain stops the running lerp, a grow or a drain, without running its callback.
+        if (currentScaleByLerp != null)
         {
             currentScaleByLerp.StopWithoutInvoking();
         }        

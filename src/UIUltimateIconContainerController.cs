@@ -33,7 +33,8 @@ public class UIUltimateIconContainerController : MonoBehaviour
     void UpdateShape(Shape shape)
     {
         // The swap waits until the old icon has fully disappeared, then shows the new shape's
-        // icon.
+        // icon. A swap still waiting is replaced, so only the latest shape's icon shows.
+        currentUltimateIconController.ClearListenersDisappeared();
         currentUltimateIconController.AddListenerDisappeared(() =>
         {
             // Cleared first so this listener cannot fire again on a later disappearance.

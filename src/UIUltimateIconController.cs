@@ -7,7 +7,7 @@ public class UIUltimateIconController : MonoBehaviour
 
     UnityEvent disappeared;
 
-    void Start()
+    void Awake()
     {
         animator = GetComponent<Animator>();
     }

@@ -184,12 +184,12 @@ public static class Host
     }
 
     /// <summary>
-    /// The running behaviours, the objects made last first, as Unity tends to call a scene's.
+    /// The running behaviours, in the order their objects were made; Unity fixes no order.
     /// </summary>
     static List<MonoBehaviour> Running()
     {
         List<MonoBehaviour> running = new List<MonoBehaviour>();
-        for (int i = objects.Count - 1; i >= 0; i--)
+        for (int i = 0; i < objects.Count; i++)
         {
             GameObject gameObject = objects[i];
             foreach (Component component in gameObject.components)

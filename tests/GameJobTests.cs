@@ -61,6 +61,28 @@ public class GameJobTests : GameTest
         Assert.False(icon.GetBool("appear"));
         Run("event EndDisappear");
         Assert.True(icon.GetBool("appear"));
+
+        Game();
+        Scenes.Player.GetComponentInChildren<ShapeController>().Metamorph();
+        Run("wait 0.1");
+        Scenes.Player.GetComponentInChildren<ShapeController>().Metamorph();
+        Run("wait 0.1", "event EndDisappear");
+        Animator[] shown = System.Array.FindAll(GameObject.Find("Ultimate icons").GetComponentsInChildren<Animator>(), animator => animator.GetBool("appear"));
+        Assert.Equal(Player.CurrentShape + " icon", Assert.Single(shown).name);
+
+        UnlockedSkinsVariable skins = Field<UnlockedSkinsVariable>(Player, "unlockedSkins");
+        skins.definitions.ForEach(definition => definition.locked = definition.shape != Shape.CUBE);
+        try
+        {
+            Run("click restart", "wait 3");
+            PassRow();
+            Run("hit");
+            Assert.Equal("CUBE model", Player.CurrentAnimator.name);
+        }
+        finally
+        {
+            skins.definitions.ForEach(definition => definition.locked = definition.shape == Shape.STAR);
+        }
     }
 
     [Fact]
@@ -114,6 +136,16 @@ public class GameJobTests : GameTest
         Assert.Equal(1, Played("fail"));
         Assert.NotNull(GameObject.Find("Fading text"));
         Assert.Equal(0f, Gauge);
+        Assert.Equal("CUBE model", Player.CurrentAnimator.name);
+
+        Game();
+        Done();
+        Done();
+        Done();
+        Run("event EndJump", "key Space");
+        Scenes.Player.GetComponentInChildren<ShapeController>().TouchWallLightSpeed();
+        Assert.True(Player.CurrentAnimator.GetBool("fail"));
+        Run("click continue");
         Assert.Equal("CUBE model", Player.CurrentAnimator.name);
     }
 
@@ -170,7 +202,7 @@ public class GameJobTests : GameTest
         Assert.False(Scenes.Obstacles.GetComponent<Spawner>().canSpawn);
         Assert.False(Scenes.Coins.GetComponent<Spawner>().canSpawn);
         Assert.Equal(0f, Gauge);
-        Assert.Equal(2, Played("fail"));
+        Assert.Equal(1, Played("fail"));
         Run("click continue", "wait 0.2");
         Assert.False(Player.CurrentAnimator.GetBool("fail"));
         Assert.NotEqual(stopped, score.text);

@@ -44,6 +44,16 @@ public class RuleTests : GameTest
         ToLane(Player.CurrentShape, false);
         Run("hit", "wait 0.3");
         Assert.Equal(0f, Gauge);
+
+        Game();
+        PassRow();
+        Run("hit", "wait 0.5");
+        Done();
+        Done();
+        Run("event EndJump");
+        Scenes.Player.GetComponentInChildren<ShapeController>().DoneObstacle();
+        Run("key Space", "wait 1");
+        Assert.False(Child("Ultimate bar", "Full").activeSelf);
     }
 
     [Fact]
@@ -107,6 +117,14 @@ public class RuleTests : GameTest
         count = Scenes.Coins.transform.childCount;
         Run("wait 10");
         Assert.Equal(count, Scenes.Coins.transform.childCount);
+
+        Game();
+        coins = Scenes.Coins.GetComponent<Spawner>();
+        coins.Stop();
+        coins.Resume();
+        count = Scenes.Coins.transform.childCount;
+        Run("wait 30");
+        Assert.InRange(Scenes.Coins.transform.childCount - count, 1, 15);
     }
 
     [Fact]
