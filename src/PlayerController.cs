@@ -148,7 +148,7 @@ public class PlayerController : MonoBehaviour
         ShapeDefinition nextShapeDefinition = restShapes[UnityEngine.Random.Range(0, restShapes.Count)];
 
         // Instantiate next shape
-        GameObject instance = UnityEngine.Object.Instantiate<GameObject>(nextShapeDefinition.prefab);
+        GameObject instance = Instantiate(nextShapeDefinition.prefab);
         instance.name = nextShapeDefinition.prefab.name;
         instance.transform.SetParent(base.transform);
         // The new shape sits at the player's origin so lane position and jump height stay the

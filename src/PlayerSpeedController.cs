@@ -17,7 +17,7 @@ public class PlayerSpeedController : MonoBehaviour
 
         // Re-applied after metamorph because the new shape brings a fresh animator with default
         // parameters.
-        this.playerController.AddMetamorphedListener(new UnityEngine.Events.UnityAction(this.UpdateSpeed));
+        this.playerController.AddMetamorphedListener(this.UpdateSpeed);
         
         this.BindUntilDisable<int>(GameController.Identifier + GameController.Event.CHANGE_LEVEL, delegate (int level)
         {
@@ -36,7 +36,7 @@ public class PlayerSpeedController : MonoBehaviour
     {
         // Linear with the level: at level 0 run 1.44 and jump 1.18; at level 10 run 1.96 and jump
         // 1.58.
-        playerController.CurrentAnimator.SetFloat("runSpeed", 0.052f * (float)(this.level) + 1.44f);
-        playerController.CurrentAnimator.SetFloat("jumpSpeed", 0.04f * (float)(this.level) + 1.18f);
+        playerController.CurrentAnimator.SetFloat("runSpeed", 0.052f * this.level + 1.44f);
+        playerController.CurrentAnimator.SetFloat("jumpSpeed", 0.04f * this.level + 1.18f);
     }
 }

@@ -79,7 +79,7 @@ public class SpawnerObstaclesController : SpawnerSubscriber
     {
         ObstaclesController component = instance.GetComponent<ObstaclesController>();
 
-        component.AddListenerInstantiated(new UnityAction<GameObject>(this.InvokeInstantiatedObstacle));
+        component.AddListenerInstantiated(this.InvokeInstantiatedObstacle);
 
         component.Init(this.currentPlayerShape, this.isInUltimate, this.isInverted);
     }

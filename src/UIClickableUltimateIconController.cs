@@ -54,7 +54,7 @@ public class UIClickableUltimateIconController : MonoBehaviour
     public void OnClick()
     {
         clickOnUltimate.Raise();
-        UnibusEvent.Unibus.DispatchTag(Identifier + Event.DO_ULTIMATE);
+        Unibus.DispatchTag(Identifier + Event.DO_ULTIMATE);
     }
 
     void Update()
