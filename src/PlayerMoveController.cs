@@ -37,9 +37,9 @@ public class PlayerMoveController : MonoBehaviour
         this.currentPlayerPositionIndex = 1;
 
         this.playerPositionsStatic = new List<Vector3>();
-        foreach (Transform transform in this.playerPositions)
+        foreach (Transform playerPosition in this.playerPositions)
         {
-            playerPositionsStatic.Add(transform.transform.position);
+            playerPositionsStatic.Add(playerPosition.position);
         }
 
         // Movement is frozen on fail and restored only by the continue event.

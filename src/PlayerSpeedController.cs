@@ -24,7 +24,7 @@ public class PlayerSpeedController : MonoBehaviour
             this.level = level;
             this.UpdateSpeed();
         });
-        this.BindUntilDisable<int>(PlayerController.Identifier + PlayerController.Event.FAIL, delegate (int level)
+        this.BindUntilDisable<int>(PlayerController.Identifier + PlayerController.Event.FAIL, delegate (int _)
         {
             // The fail handler resets the level without calling UpdateSpeed, so the current
             // animator keeps its speed until the next update.

@@ -8,7 +8,7 @@ using UnityEngine.Events;
 /// </summary>
 public class SpawnerObstaclesController : SpawnerSubscriber
 {
-    private ObstacleEvent instantiedObstacle;
+    private ObstacleEvent instantiatedObstacle;
     private bool isInverted;
     private bool isInUltimate;
 
@@ -56,18 +56,18 @@ public class SpawnerObstaclesController : SpawnerSubscriber
     /// </summary>
     public void AddListenerInstantiatedObstacle(UnityAction<GameObject> callback)
     {
-        if (this.instantiedObstacle == null)
+        if (this.instantiatedObstacle == null)
         {
-            this.instantiedObstacle = new ObstacleEvent();
+            this.instantiatedObstacle = new ObstacleEvent();
         }
-        this.instantiedObstacle.AddListener(callback);
+        this.instantiatedObstacle.AddListener(callback);
     }
 
     private void InvokeInstantiatedObstacle(GameObject instance)
     {
-        if (this.instantiedObstacle != null)
+        if (this.instantiatedObstacle != null)
         {
-            this.instantiedObstacle.Invoke(instance);
+            this.instantiatedObstacle.Invoke(instance);
         }
     }
 
@@ -77,10 +77,10 @@ public class SpawnerObstaclesController : SpawnerSubscriber
     /// </summary>
     protected override void HandleInstance(GameObject instance)
     {
-        ObstaclesController component = instance.GetComponent<ObstaclesController>();
+        ObstaclesController obstaclesController = instance.GetComponent<ObstaclesController>();
 
-        component.AddListenerInstantiated(this.InvokeInstantiatedObstacle);
+        obstaclesController.AddListenerInstantiated(this.InvokeInstantiatedObstacle);
 
-        component.Init(this.currentPlayerShape, this.isInUltimate, this.isInverted);
+        obstaclesController.Init(this.currentPlayerShape, this.isInUltimate, this.isInverted);
     }
 }
