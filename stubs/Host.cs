@@ -189,9 +189,8 @@ public static class Host
     static List<MonoBehaviour> Running()
     {
         List<MonoBehaviour> running = new List<MonoBehaviour>();
-        for (int i = 0; i < objects.Count; i++)
+        foreach (GameObject gameObject in objects)
         {
-            GameObject gameObject = objects[i];
             foreach (Component component in gameObject.components)
             {
                 if (component is MonoBehaviour behaviour && behaviour.running)
